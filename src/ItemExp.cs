@@ -9,14 +9,14 @@ public class ItemExp : ItemBase
         int level = manager.GetLevel();
         int prev_level = level;
         int _exp = manager.GetExp();
-        int maxLevelExp = UserLevelManager.GetInst().GetExpMax(level);
         int total_exp = _exp+num;
         int levelDiff =0;
-        // Carries leftover exp across level-ups. Each level-up subtracts the maxLevelExp read once
-        // for the starting level. For example, exp 80 plus 50 with max 100 gives one level and 30
-        // exp. At max level the excess stays in exp.
+        // Carries leftover exp across level-ups. Each level-up subtracts the max of the level
+        // being left. For example, exp 80 plus 50 with max 100 gives one level and 30 exp. At max
+        // level the excess stays in exp.
         while(manager.IsLevelMax(level)==false)
         {
+            int maxLevelExp = UserLevelManager.GetInst().GetExpMax(level);
             if(total_exp<maxLevelExp)
             {
                 break;
