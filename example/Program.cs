@@ -1,11 +1,13 @@
 // The start: plays Unity's part for one short run. It loads the scene, then runs frames and
 // clicks through level 1: its detail, the battle, a 3-star win and a purchase of energy.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Vnml;
 
-Scene.Make<VnmlPlayer>();
+// A loaded save: level 1 won with 2 stars, level 2 unlocked.
+Scene.Make<VnmlPlayer>().GetUserExtData().levelStars = new Dictionary<int, int> { [1] = 2, [2] = 0 };
 UserManager user = Scene.Player(600, 50, 20);
 LevelDetail detail = Scene.Detail();
 LevelPages pages = Scene.LevelPage(detail);
@@ -17,7 +19,7 @@ Print("scene loaded");
 
 pages.levels[0].OnShowDetail();
 Host.RunFrame();
-Print($"level {detail.level} detail: costs {detail.txtRequired.text} gold, start "
+Print($"level {detail.level} detail ({detail.star} stars saved): costs {detail.txtRequired.text} gold, start "
     + (detail.startButton.interactable ? "enabled" : "disabled"));
 
 detail.OnStart();
