@@ -55,12 +55,12 @@ public class AnimationStateController : MonoBehaviour
                 animator.SetBool("change", true);
             }         
         }
-        // The clip is assumed to be the active one once "change" is true; normalizedTime of 1 or
-        // more means one full pass has ended.
+        // Once "change" is true, a normalizedTime of 1 or more in the active state means one full
+        // pass of the active clip has ended.
         if (animator.GetBool("change"))
         {
             AnimatorStateInfo stateInfo = animator.GetCurrentAnimatorStateInfo(0);
-            if (stateInfo.normalizedTime >= 1.0f)
+            if (stateInfo.IsName(activeState) && stateInfo.normalizedTime >= 1.0f)
             {
                 nextChangeTime = 0;
             }

@@ -80,6 +80,9 @@ public class AnimationTests : SceneTest
         Host.RunFrame();
         Assert.True(first.GetBool("change"));
         Assert.True(second.GetCurrentAnimatorStateInfo(0).IsName("active"));
+        RunFrames(5);
+        Assert.True(first.GetBool("change")); // the looping def state past one pass does not end the cycle
+        first.Play("active"); // the controller's transition on "change", which the stand-in has not
 
         RunFrames(55);
         Assert.False(first.GetBool("change"));
