@@ -178,7 +178,7 @@ public class LanguageManager : MonoBehaviour
             Debug.Log("translate name"+inside_str);
             if(translated_str!=inside_str)
             {
-                result.Add(full_str,translated_str);
+                result[full_str] =translated_str;
             }
         }
         // replace

@@ -35,6 +35,7 @@ public class TranslationTests : SceneTest
         Assert.Equal(("Gold", "Start"), (text.text, mesh.text));
         Assert.Equal("勝利!", manager.DoTranslate("勝利!"));
         Assert.Equal("Level 3 Exp ${unknown}", manager.ReplaceAndDoTranslate("${レベル} 3 ${経験値} ${unknown}"));
+        Assert.Equal("Level Level", manager.ReplaceAndDoTranslate("${レベル} ${レベル}"));
 
         VnmlLocale.currentLanguage = VnmlLocale.Language.Japanese;
         Assert.Equal("ゴールド", manager.DoTranslate("ゴールド"));
