@@ -125,4 +125,18 @@ public class FullAlphaDissolveSpriteShaderController : MonoBehaviour
     void Update()
     {
     }
+
+    // Unity frees no material copy with its object: the Instantiate copy and the one that reading
+    // spriteRenderer.material made in Start are destroyed here.
+    void OnDestroy()
+    {
+        if (target != null)
+        {
+            Destroy(target);
+        }
+        if (origin != null)
+        {
+            Destroy(origin);
+        }
+    }
 }

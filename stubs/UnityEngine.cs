@@ -20,6 +20,13 @@ namespace UnityEngine
         {
             return (Object)MemberwiseClone();
         }
+
+        /// <summary>
+        /// Off the engine an asset holds no native memory, so destroying one frees nothing more.
+        /// </summary>
+        public static void Destroy(Object obj)
+        {
+        }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
