@@ -6,7 +6,7 @@ public class SexTopMenuExtCmd : BaseBtnExtCmd
     public void Start()
     {
         // If the object has no ButtonTemplate, BeforeClick does nothing.
-        buttonTemplate =GetComponent<ButtonTemplate>();;
+        buttonTemplate =GetComponent<ButtonTemplate>();
     }
 
     public override void BeforeClick()
@@ -15,7 +15,7 @@ public class SexTopMenuExtCmd : BaseBtnExtCmd
         {
             Debug.Log("this is jaldavio before click");
             // extData must be a string holding an integer; int.Parse throws on anything else.
-            SexTopMenu.GetInst().currentIndex =int.Parse((string)buttonTemplate.extData);
+            SexTopMenu.GetInst().currentIndex =int.Parse(buttonTemplate.extData);
         }
     }
 }
