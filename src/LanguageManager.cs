@@ -132,7 +132,7 @@ public class LanguageManager : MonoBehaviour
     /// Returns the val of the first entry matching the current language, or "Japanese" when none
     /// match.
     /// </summary>
-    public string GetCuttentLang()
+    public string GetCurrentLang()
     {
         for(int i=0;i<type.Length;i++)
         {
@@ -145,7 +145,7 @@ public class LanguageManager : MonoBehaviour
     }
     public string DoTranslate(string txt)
     {
-        string lang = GetCuttentLang();
+        string lang = GetCurrentLang();
         // With no group loaded for the language, the text passes through untouched.
         if(map.ContainsKey(lang) ==false)
         {
