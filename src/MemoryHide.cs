@@ -10,7 +10,7 @@ public class MemoryHide : MonoBehaviour
 	void Start()
     {
         originScale = this.transform.localScale;
-        this.transform.localScale = new Vector3(0, 0, 0);
+        this.transform.localScale = Vector3.zero;
 	}
     void OnEnable()
     {
@@ -23,7 +23,7 @@ public class MemoryHide : MonoBehaviour
         // keeps running.
         if (RAT.RatAppManager.instance.ratPlayer.isMemoryPlaying)
         {
-            this.transform.localScale = new Vector3(0, 0, 0);
+            this.transform.localScale = Vector3.zero;
         }
         else
         {
